@@ -203,7 +203,6 @@ public class Score : MonoBehaviour
         // as 0.
         timeLabel.text = "Time: " + timegame.ToString("0");
         scoreLabel.text = "Score: " + scorepoints.ToString();
-        scoreGameOver.text = "Score: " + scorepoints.ToString();
 
 
 //contagem de pontos//
@@ -218,7 +217,7 @@ public class Score : MonoBehaviour
                 AudioSource.PlayClipAtPoint(Sound_levelcompoleted, transform.position);
                 // Saved before the label reads it, so a new best shows at once.
                 ScoreOver();
-                txt_hightScore.text = "High Score" + PlayerPrefs.GetInt("DaylaScore");
+                txt_hightScore.text = "High Score: " + PlayerPrefs.GetInt("DaylaScore");
 
                 scorelevecompleted.text = "Score: " + scorepoints.ToString();
                 targetlevecompleted.text = level_targetscore.text;
@@ -237,6 +236,11 @@ public class Score : MonoBehaviour
                 AudioSource.PlayClipAtPoint(Sound_gameover, transform.position);
                 levelGameOver.text =  level_score.text;
                 targetGameOver.text = level_targetscore.text;
+                // This branch runs every frame while time is stopped; only the first has the score.
+                if (!gameOver.activeSelf)
+                {
+                    scoreGameOver.text = "Score: " + scorepoints.ToString();
+                }
                 scorepoints = 0;
                 Time.timeScale = 0;
                 gameOver.SetActive(true);
