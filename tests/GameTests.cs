@@ -13,11 +13,24 @@ public class GameTests
 {
 	public GameTests()
 	{
-		Engine.Reset();
+		Restart();
 		Engine.prefs = Path.GetTempFileName();
+	}
+
+	// What a new run of the program starts from; the prefs file stays.
+	static void Restart()
+	{
+		Engine.Reset();
 		AdmobHandler.admob = null;
 		Score.controlLevel = 0;
 		Score.scorepoints = 0;
+	}
+
+	// Opens the menu and presses Play.
+	static void StartGame()
+	{
+		Program.Begin();
+		Play("press GameSceneMenu");
 	}
 
 	static string Play(params string[] lines)
@@ -80,8 +93,7 @@ public class GameTests
 	[Fact]
 	public void PauseAndResume()
 	{
-		Program.Begin();
-		Play("press GameSceneMenu");
+		StartGame();
 		Assert.Contains("ad: banner shown", Play("press Pause"));
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(Find("PausePanel").activeSelf);
@@ -93,8 +105,7 @@ public class GameTests
 	[Fact]
 	public void LeaveOrReplay()
 	{
-		Program.Begin();
-		Play("press GameSceneMenu");
+		StartGame();
 		Assert.Matches("ad: interstitial shown\nsound Sound_button\nscene banga", Play("press GameScene"));
 		Assert.Matches("ad: interstitial shown\nsound Sound_button\nscene Menu", Play("press Menu"));
 		Play("press GameSceneMenu");
@@ -109,8 +120,7 @@ public class GameTests
 	[Fact]
 	public void ShootingAndAmmo()
 	{
-		Program.Begin();
-		Play("press GameSceneMenu");
+		StartGame();
 		Assert.Equal("sound GunSound\n", Play("space"));
 		Transform cam = Camera.main.transform;
 		Assert.NotEqual(new Vector3(0, 0, -10), cam.position);
@@ -157,8 +167,7 @@ public class GameTests
 	[Fact]
 	public void SpawnersPlaceTheirPrefabsInsideTheScreenAndSpeedUpWithTheLevel()
 	{
-		Program.Begin();
-		Play("press GameSceneMenu");
+		StartGame();
 		var spawns = Spawns(85);
 		foreach (string prefab in new[] { "HopChicken", "House", "Gift" })
 		{
@@ -176,8 +185,7 @@ public class GameTests
 	[Fact]
 	public void MoversGoTheirOwnWayAndLeave()
 	{
-		Program.Begin();
-		Play("press GameSceneMenu");
+		StartGame();
 		var moves = new (GameObject prefab, int dx, int dy)[]
 		{
 			(Find<SpawnRandom>().coin[0], 0, -1), (Find<SpawnRandom>().coin[1], 0, 1),
@@ -199,8 +207,7 @@ public class GameTests
 	[Fact]
 	public void HittingTargetsScoresAndShowsAPopup()
 	{
-		Program.Begin();
-		Play("press GameSceneMenu");
+		StartGame();
 		var hits = new (GameObject prefab, int points, string sound, string popup, float dx, float dy)[]
 		{
 			(Find<SpawnRandom>().coin[0], 10, "Sound_chickendown", "Popup+10", 0, 0),
@@ -226,8 +233,8 @@ public class GameTests
 	[Fact]
 	public void LevelTimerAndOutcome()
 	{
-		Program.Begin();
-		Play("press GameSceneMenu", "wait 1");
+		StartGame();
+		Play("wait 1");
 		Assert.Equal("Time: 89", Texts("TimeLabel"));
 		Spawn(Find<SpawnRandom>().coin[0], 1, 2);
 		Play("tap FallingChicken", "wait 0.02");
@@ -249,8 +256,7 @@ public class GameTests
 	[Fact]
 	public void EachStartMovesOneLevelUpWithTheScoreCarried()
 	{
-		Program.Begin();
-		Play("press GameSceneMenu");
+		StartGame();
 		int previous = -1;
 		for (int level = 1; level <= 20; level++)
 		{
@@ -267,31 +273,24 @@ public class GameTests
 	[Fact]
 	public void HighScoreIsSavedAndShownAfterARestart()
 	{
-		Program.Begin();
-		Play("press GameSceneMenu");
+		StartGame();
 		Finish(600);
-		Engine.Reset();
-		AdmobHandler.admob = null;
-		Score.controlLevel = 0;
-		Score.scorepoints = 0;
-		Program.Begin();
-		Play("press GameSceneMenu");
+		Restart();
+		StartGame();
 		Assert.Equal("High Score: 600", Texts("HighScore"));
 	}
 
 	[Fact]
 	public void ParticlesGoBehind()
 	{
-		Program.Begin();
-		Play("press GameSceneMenu");
+		StartGame();
 		Assert.Equal("BackG", Find<Renderer>().sortingLayerName);
 	}
 
 	[Fact]
 	public void TapsScoreNothingWhilePausedOrOutOfAmmoAndReloadNeedsAnEmptyClip()
 	{
-		Program.Begin();
-		Play("press GameSceneMenu");
+		StartGame();
 		Spawn(Find<SpawnRandom>().coin[0], 1, 3);
 		Play("space");
 		Assert.Equal("", Play("press BulletGame"));
@@ -307,8 +306,7 @@ public class GameTests
 	[Fact]
 	public void GameOverSendsTheNextGameToLevelOneWithScoreZero()
 	{
-		Program.Begin();
-		Play("press GameSceneMenu");
+		StartGame();
 		Finish(600);
 		Finish(600);
 		Assert.Equal("Level 1", Texts("Level"));
@@ -319,8 +317,7 @@ public class GameTests
 	public void LowerScoreLeavesTheSavedHighScore()
 	{
 		File.WriteAllText(Engine.prefs, "DaylaScore=1000\n");
-		Program.Begin();
-		Play("press GameSceneMenu");
+		StartGame();
 		Score.scorepoints = 600;
 		Play("wait 91");
 		Assert.Equal("High Score: 1000", Texts("HighScore"));

@@ -212,9 +212,14 @@ namespace UnityEngine
 	// Kept in a file of key=value lines, so values outlive the program.
 	public static class PlayerPrefs
 	{
+		static string[] Lines()
+		{
+			return File.Exists(Engine.prefs) ? File.ReadAllLines(Engine.prefs) : new string[0];
+		}
+
 		public static int GetInt(string key)
 		{
-			foreach (string line in File.Exists(Engine.prefs) ? File.ReadAllLines(Engine.prefs) : new string[0])
+			foreach (string line in Lines())
 			{
 				if (line.StartsWith(key + "="))
 				{
@@ -226,7 +231,7 @@ namespace UnityEngine
 
 		public static void SetInt(string key, int value)
 		{
-			List<string> lines = new List<string>(File.Exists(Engine.prefs) ? File.ReadAllLines(Engine.prefs) : new string[0]);
+			List<string> lines = new List<string>(Lines());
 			lines.RemoveAll(line => line.StartsWith(key + "="));
 			lines.Add(key + "=" + value);
 			File.WriteAllLines(Engine.prefs, lines);

@@ -177,9 +177,10 @@ namespace UnityEngine
 			{
 				foreach (GameObject o in Engine.objects)
 				{
-					if (o.GetComponent<Camera>() != null && !o.destroyed)
+					Camera c = o.GetComponent<Camera>();
+					if (c != null && !o.destroyed)
 					{
-						return o.GetComponent<Camera>();
+						return c;
 					}
 				}
 				return null;
