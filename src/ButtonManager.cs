@@ -33,6 +33,9 @@ public class ButtonManager : MonoBehaviour
 	{
 		AdmobHandler.admob.ShowInterstitial();
 		AudioSource.PlayClipAtPoint(Sound_button, transform.position);
+		// As in Score.Back_Menu: the menu's next game starts at level 1 with no score.
+		Score.controlLevel = 0;
+		Score.scorepoints = 0;
 		// The scene name must match a scene added to the build.
 		Application.LoadLevel("Menu");
 	}

@@ -86,6 +86,8 @@ public class CameraShake : MonoBehaviour
 			transform.rotation = Quaternion.identity;
 			transform.position = new Vector3(0.0f,0.0f,-10.0f);
 		}
+		// Read before this frame's shot, so the last shot plays no out-of-ammo sound with it.
+		bool empty = bullet <= 0;
 		if(Input.GetKeyDown(KeyCode.Space) || Input.GetMouseButtonDown(0))
 		{
 			if (bullet > 0 && Time.timeScale == 1 )
@@ -106,7 +108,7 @@ public class CameraShake : MonoBehaviour
 		
 		if(Input.GetKeyDown(KeyCode.Space) || Input.GetMouseButtonDown(0))
 		{
-			if(bullet <= 0 && Time.timeScale ==1.001f)
+			if(empty && Time.timeScale ==1.001f)
 		{
 			AudioSource.PlayClipAtPoint(HetDan, transform.position);
 		}

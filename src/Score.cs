@@ -206,7 +206,8 @@ public class Score : MonoBehaviour
 
 
 //contagem de pontos//
-        if (timegame <= 0)
+        // The end screens stop time, so this runs once and not again each stopped frame.
+        if (timegame <= 0 && Time.timeScale != 0)
         {
 
             timegame = 0;
@@ -236,11 +237,8 @@ public class Score : MonoBehaviour
                 AudioSource.PlayClipAtPoint(Sound_gameover, transform.position);
                 levelGameOver.text =  level_score.text;
                 targetGameOver.text = level_targetscore.text;
-                // This branch runs every frame while time is stopped; only the first has the score.
-                if (!gameOver.activeSelf)
-                {
-                    scoreGameOver.text = "Score: " + scorepoints.ToString();
-                }
+                scoreGameOver.text = "Score: " + scorepoints.ToString();
+                ScoreOver();
                 scorepoints = 0;
                 Time.timeScale = 0;
                 gameOver.SetActive(true);

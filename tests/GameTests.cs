@@ -109,6 +109,7 @@ public class GameTests
 		Assert.Matches("ad: interstitial shown\nsound Sound_button\nscene banga", Play("press GameScene"));
 		Assert.Matches("ad: interstitial shown\nsound Sound_button\nscene Menu", Play("press Menu"));
 		Play("press GameSceneMenu");
+		Assert.Equal("Level 1", Texts("Level"));
 		Score.scorepoints = 600;
 		Play("wait 91");
 		Assert.Matches("ad: interstitial shown\nscene Menu", Play("press Back_Menu"));
@@ -239,14 +240,14 @@ public class GameTests
 		Spawn(Find<SpawnRandom>().coin[0], 1, 2);
 		Play("tap FallingChicken", "wait 0.02");
 		Assert.Equal("Score: 10", Texts("ScoreLabel"));
-		Assert.Contains("sound Sound_gameover", Play("wait 90"));
+		Assert.Contains("sound Sound_gameover\n", Play("wait 90"));
 		Assert.Equal("Time: 0", Texts("TimeLabel"));
 		Assert.Equal("Score: 10 | Target 600 | Level 1", Texts("GameOver"));
 		Assert.True(Find("GameOver").activeSelf);
 		Assert.False(Find("LevelCompleted").activeSelf || Find("PauseButton").activeSelf);
 		Play("press GameScene");
 		Score.scorepoints = 650;
-		Assert.Contains("sound Sound_levelcompoleted", Play("wait 91"));
+		Assert.Contains("sound Sound_levelcompoleted\n", Play("wait 91"));
 		Assert.True(Find("LevelCompleted").activeSelf);
 		Assert.False(Find("GameOver").activeSelf);
 		Assert.Equal("Score: 650 | Target 600 | Level 1", Texts("LevelCompleted"));
