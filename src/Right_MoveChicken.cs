@@ -12,8 +12,8 @@ public class Right_MoveChicken : MonoBehaviour
         speed = Random.Range(1f, 4.5f);//Velocidade de cada galinhas ao passar
         // Offset in -0.5 to 0.1; with a base scale of 1 this gives 0.5 to 1.1, shrinking five
         // times as often as growing.
-        float rilscale = Random.Range(-0.5f, 0.1f);
-        transform.localScale += new Vector3 (rilscale, rilscale,0);// diminuir ou aumentar o tamanho das galinhas
+        float randomScale = Random.Range(-0.5f, 0.1f);
+        transform.localScale += new Vector3 (randomScale, randomScale,0);// diminuir ou aumentar o tamanho das galinhas
         cameraTransform = Camera.main.transform;
         // Translate works in self space, so after this turn Vector3.left moves it toward screen
         // right.

@@ -23,8 +23,8 @@ public class SpawnRandom : MonoBehaviour
         // in by 0.5 keeps spawns inside. If the edge maps to x = 5, coins appear between -4.5 and
         // 4.5.
         Vector3 upperCorner = new Vector3 (Screen.width, Screen.height, 0.0f);
-        Vector3 targetWidth = cam.ScreenToWorldPoint(upperCorner);
-        maxWidth = targetWidth.x - 0.5f;
+        Vector3 upperRightPoint = cam.ScreenToWorldPoint(upperCorner);
+        maxWidth = upperRightPoint.x - 0.5f;
         StartCoroutine (Spawn ());
     }
 

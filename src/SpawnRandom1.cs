@@ -9,7 +9,7 @@ public class SpawnRandom1 : MonoBehaviour
 {
     public GameObject[] home;
     public Camera cam;
-    private float maxWidth;
+    private float maxHeight;
 
     public Score level;
 
@@ -22,8 +22,8 @@ public class SpawnRandom1 : MonoBehaviour
         // The top edge in world space minus 0.75 bounds the random y. If the edge maps to y = 4,
         // spawns fall between -3.25 and 3.25.
         Vector3 upperCorner = new Vector3(Screen.width, Screen.height, 0.0f);
-        Vector3 targetWidth = cam.ScreenToWorldPoint(upperCorner);
-        maxWidth = targetWidth.y - 0.75f;
+        Vector3 upperRightPoint = cam.ScreenToWorldPoint(upperCorner);
+        maxHeight = upperRightPoint.y - 0.75f;
         StartCoroutine(Spawn());
     }
 
@@ -38,7 +38,7 @@ public class SpawnRandom1 : MonoBehaviour
         while (true)
 
         {
-            Vector3 spawnPosition = new Vector3(transform.position.x, Random.Range(-maxWidth, maxWidth), 0.0f);
+            Vector3 spawnPosition = new Vector3(transform.position.x, Random.Range(-maxHeight, maxHeight), 0.0f);
             Quaternion spawnRotation = Quaternion.identity;
 
             Instantiate(home[randomIndex], spawnPosition, spawnRotation);

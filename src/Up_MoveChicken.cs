@@ -11,8 +11,8 @@ public class Up_MoveChicken : MonoBehaviour
     {
         speed = Random.Range(1f, 4.5f);//Velocidade de cada galinhas ao passar
         // Offset in -0.5 to 0.1, so chickens shrink five times as often as they grow.
-        float rilscale = Random.Range(-0.5f, 0.1f);
-        transform.localScale += new Vector3 (rilscale, rilscale,0);
+        float randomScale = Random.Range(-0.5f, 0.1f);
+        transform.localScale += new Vector3 (randomScale, randomScale,0);
         cameraTransform = Camera.main.transform;
 
     }//diminuir ou aumentar o tamanho das galinhas
