@@ -33,9 +33,8 @@ public class ChickenDown : MonoBehaviour
 		while(true)
 		{
 			Vector3 spawnPosition = new Vector3(Random.Range(-maxWidth, maxWidth), transform.position.y, 0);
-			Quaternion spawnRotation = Quaternion.identity;
 			
-			Instantiate(gun[randomIndex], spawnPosition, spawnRotation);
+			Instantiate(gun[randomIndex], spawnPosition, Quaternion.identity);
 			
 			// 4–10 s between spawns, after a 4–7 s first delay.
 			yield return new WaitForSeconds(Random.Range(4.0f, 10.0f));

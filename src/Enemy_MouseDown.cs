@@ -15,9 +15,7 @@ public class Enemy_MouseDown : MonoBehaviour
 			Score.UnAddPoint();
 			
 			// Destroy takes effect at frame end, so the position is still readable here.
-			Vector3 newPosition = transform.position;
-			
-			Instantiate(ScreemScore, newPosition, Quaternion.identity);
+			Instantiate(ScreemScore, transform.position, Quaternion.identity);
 		}
 	}
 }

@@ -24,8 +24,7 @@ public class MouseDown : MonoBehaviour
             Destroy(gameObject);
             Score.AddPoint();
             AudioSource.PlayClipAtPoint(Sound_chickendown, transform.position);
-            Vector3 coordinate = transform.position;
-            Instantiate(ScreemScore, coordinate, Quaternion.identity); //acrescenta 10 pontos na contagem
+            Instantiate(ScreemScore, transform.position, Quaternion.identity); //acrescenta 10 pontos na contagem
         }
     }
 

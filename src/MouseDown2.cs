@@ -16,8 +16,7 @@ public class MouseDown2 : MonoBehaviour {
             Score.AddPoint();
             Score.AddPoint();
             AudioSource.PlayClipAtPoint(Sound_chicken, transform.position);
-            Vector3 coordinate = transform.position;
-            Instantiate(ScreemScore, coordinate, Quaternion.identity);//acrescenta 20 pontos na contagem
+            Instantiate(ScreemScore, transform.position, Quaternion.identity);//acrescenta 20 pontos na contagem
         }
     }
 }

@@ -24,8 +24,7 @@ public class QuaMouseDown : MonoBehaviour
 			Score.AddPoint();
 			Score.AddPoint();
 			
-			Vector3 newPosition = transform.position;
-			Instantiate(ScreemScore, newPosition, Quaternion.identity);
+			Instantiate(ScreemScore, transform.position, Quaternion.identity);
 		}
 	}
 	

@@ -41,9 +41,8 @@ public class SpawnRandom : MonoBehaviour
 
             {
             Vector3 spawnPosition = new Vector3 (Random.Range(-maxWidth, maxWidth), transform.position.y, 0.0f);
-            Quaternion spawnRotation = Quaternion.identity;
 
-            Instantiate (coin[randomIndex], spawnPosition, spawnRotation);
+            Instantiate (coin[randomIndex], spawnPosition, Quaternion.identity);
                 //1
                 if (level.scorelevel == 0)
                 {

@@ -39,9 +39,8 @@ public class SpawnRandom1 : MonoBehaviour
 
         {
             Vector3 spawnPosition = new Vector3(transform.position.x, Random.Range(-maxHeight, maxHeight), 0.0f);
-            Quaternion spawnRotation = Quaternion.identity;
 
-            Instantiate(home[randomIndex], spawnPosition, spawnRotation);
+            Instantiate(home[randomIndex], spawnPosition, Quaternion.identity);
              //1
              if (level.scorelevel == 0)
             {

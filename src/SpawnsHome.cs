@@ -31,9 +31,8 @@ public class SpawnsHome : MonoBehaviour
 		while(true)
 		{
 			Vector3 spawnPosition = new Vector3(transform.position.x, transform.position.y, 0);
-			Quaternion spawnRotation = Quaternion.identity;
 			
-			Instantiate(home[randomIndex], spawnPosition, spawnRotation);
+			Instantiate(home[randomIndex], spawnPosition, Quaternion.identity);
 			
 			yield return new WaitForSeconds(Random.Range(20f, 40f));
 		}

@@ -35,9 +35,8 @@ public class SpawnsQua : MonoBehaviour
 		while(true)
 		{
 			Vector3 spawnPosition = new Vector3(Random.Range(-maxWidth, maxWidth), transform.position.y, 0);
-			Quaternion spawnRotation = Quaternion.identity;
 			
-			Instantiate(qua[randomIndex], spawnPosition, spawnRotation);
+			Instantiate(qua[randomIndex], spawnPosition, Quaternion.identity);
 			
 			// Equal bounds give a fixed 90 s between spawns.
 			yield return new WaitForSeconds(Random.Range(90.0f, 90.0f));
