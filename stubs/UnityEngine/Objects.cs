@@ -270,10 +270,10 @@ namespace UnityEngine
 		// Degrees; turns about z, then x, then y.
 		public static Quaternion Euler(float x, float y, float z)
 		{
-			float h = (float)Math.PI / 360;
-			return new Quaternion(0, (float)Math.Sin(y * h), 0, (float)Math.Cos(y * h))
-				* new Quaternion((float)Math.Sin(x * h), 0, 0, (float)Math.Cos(x * h))
-				* new Quaternion(0, 0, (float)Math.Sin(z * h), (float)Math.Cos(z * h));
+			float h = MathF.PI / 360;
+			return new Quaternion(0, MathF.Sin(y * h), 0, MathF.Cos(y * h))
+				* new Quaternion(MathF.Sin(x * h), 0, 0, MathF.Cos(x * h))
+				* new Quaternion(0, 0, MathF.Sin(z * h), MathF.Cos(z * h));
 		}
 
 		public static Quaternion operator *(Quaternion a, Quaternion b)
